@@ -9,7 +9,7 @@ using UnityEngine.UI;
 /// </summary>
 public static class Scenes
 {
-	public static readonly string[] BuildOrder = new[] { "01_Main", "02_StageSelect_Gray", "02_StageSelect_Yellow",
+	static readonly string[] BuildOrder = new[] { "01_Main", "02_StageSelect_Gray", "02_StageSelect_Yellow",
 		"02_StageSelect_Blue", "02_StageSelect_Green", "02_StageSelect_Red", "02_StageSelect_Black" }
 		.Concat(Enumerable.Range(1, 8).Select(n => "03_Stg_Black_0" + n)).Append("TestStage").ToArray();
 

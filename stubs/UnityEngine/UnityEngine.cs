@@ -15,7 +15,7 @@ namespace UnityEngine
 	{
 		public string tag = "Untagged";
 		public Transform transform;
-		public bool activeSelf { get; private set; } = true;
+		bool activeSelf = true;
 		public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 		readonly List<Component> components = new List<Component>();
 
