@@ -29,12 +29,11 @@ public class Panel_GamePause_Move : MonoBehaviour {
     {
 		if( bGamePause )
 		{
-			// Despite the name, this moves the pause panel.
-			MovePanelGameOver();
+			MovePanelGamePause();
 		}
 	}
 	
-	void MovePanelGameOver()
+	void MovePanelGamePause()
 	{
 		if( Panel_GamePause.transform.position == destPos )
 		{
