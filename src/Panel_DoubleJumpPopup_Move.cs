@@ -23,10 +23,10 @@ public class Panel_DoubleJumpPopup_Move : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if(bShowDoubleJumpPopup&&bOneTimeShow)
-			MovePanelObjectivePopup();	
+			MovePanelDoubleJumpPopup();	
 	}
 
-	void MovePanelObjectivePopup()
+	void MovePanelDoubleJumpPopup()
 	{
 		// Exact equality holds because MoveTowards lands exactly on destPos once the step covers
 		// the remaining distance.

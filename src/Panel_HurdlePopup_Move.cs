@@ -30,11 +30,11 @@ public class Panel_HurdlePopup_Move : MonoBehaviour {
 		// After the first showing, later trigger hits set bShowHurdlePopup but nothing moves.
 		if( bShowHurdlePopup && bOneTimeShow )
 		{
-			MovePanelObjectivePopup();
+			MovePanelHurdlePopup();
 		}
 	}
 
-	void MovePanelObjectivePopup()
+	void MovePanelHurdlePopup()
 	{
 		if( Panel_HurdlePopup.transform.position == destPos )
 		{

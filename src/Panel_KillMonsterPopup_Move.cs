@@ -30,11 +30,11 @@ public class Panel_KillMonsterPopup_Move : MonoBehaviour {
 		// Both flags are needed; bOneTimeShow stays false after the first full slide.
 		if( bShowKillMonsterPopup && bOneTimeShow )
 		{
-			MovePanelObjectivePopup();
+			MovePanelKillMonsterPopup();
 		}
 	}
 
-	void MovePanelObjectivePopup()
+	void MovePanelKillMonsterPopup()
 	{
 		if( Panel_KillMonsterPopup.transform.position == destPos )
 		{
